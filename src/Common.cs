@@ -22,15 +22,15 @@ namespace LeastCostPathUI
                 Grid.MapPointVelocity mp0 = (Grid.MapPointVelocity)m0;
                 Grid.MapPointVelocity mp1 = (Grid.MapPointVelocity)m1;
                 double vangleMean = (mp0.Velocity + mp1.Velocity) / 2;
-                double deta_h = h1 - h0;
+                double delta_h = h1 - h0;
                 // Descents are clamped to zero, so downhill costs the same as flat ground and only
                 // climbs are penalised.
-                if (deta_h < 0)
+                if (delta_h < 0)
                 {
-                    deta_h = 0;
+                    delta_h = 0;
                 }
 
-                double sum = distance / vangleMean + deta_h * 7;
+                double sum = distance / vangleMean + delta_h * 7;
 
                 // A mean velocity below 0.99 adds a slope term. Example: slopes 0.2 and 0.4 (mean
                 // 0.3) over distance 10 add 0.3 * 7.5 * 10 = 22.5.
@@ -61,13 +61,13 @@ namespace LeastCostPathUI
                 double v1 = ComputeFlatTerrainVelocity(cmp1);
                 double vangleMean = (v0 + v1) / 2;
 
-                double deta_h = h1 - h0;
-                if (deta_h < 0)
+                double delta_h = h1 - h0;
+                if (delta_h < 0)
                 {
-                    deta_h = 0;
+                    delta_h = 0;
                 }
 
-                double sum = distance / vangleMean + deta_h * 7;
+                double sum = distance / vangleMean + delta_h * 7;
 
                 if (vangleMean < 0.99)
                 {
